@@ -1,0 +1,9 @@
+// Stand-in for the Unity engine (not the engine): only what the game's scripts and the host call.
+namespace UnityEngine;
+
+public class Behaviour : Component
+{
+    public bool enabled = true;
+    internal bool awoken;
+    internal bool started;
+}

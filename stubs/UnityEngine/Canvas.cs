@@ -1,0 +1,6 @@
+// Stand-in for the Unity engine (not the engine): only what the game's scripts and the host call.
+namespace UnityEngine;
+
+public class Canvas : Behaviour
+{
+}
