@@ -14,18 +14,18 @@ public class Host
     readonly Dictionary<Text, string> shown = new Dictionary<Text, string>();
     GameObject pressed;
 
-    // A new run: prefs, input and requests start empty, and the game starts in TowerScene.
+    // A new run: the scene, prefs, input and requests start empty.
     public Host(bool web = false)
     {
         Scenes.web = web;
+        Engine.Clear();
         PlayerPrefs.DeleteAll();
         Application.quitRequested = false;
         Input.mousePosition = new Vector3(0, 0);
-        Load("TowerScene");
-        Report();
     }
 
-    void Load(string sceneName)
+    // Builds the scene in place of the current one and runs its first frame.
+    public void Load(string sceneName)
     {
         SceneManager.sceneToLoad = null;
         Engine.Clear();
@@ -63,7 +63,8 @@ public class Host
         Report();
     }
 
-    void Report()
+    // Prints the texts on screen that changed since the last report.
+    public void Report()
     {
         foreach (var text in Engine.scene.SelectMany(g => g.GetComponents<Text>()))
         {

@@ -204,7 +204,7 @@ public static class Scenes
     }
 
     // Sets a private [SerializeField] field, as the engine's serializer does.
-    static void Serialize(object script, string field, object value)
+    public static void Serialize(object script, string field, object value)
     {
         script.GetType().GetField(field, BindingFlags.Instance | BindingFlags.NonPublic).SetValue(script, value);
     }

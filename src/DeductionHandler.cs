@@ -32,8 +32,8 @@ public class DeductionHandler : MonoBehaviour
     private void Update()
     {
         heightStart = scoreScript.heightSum;
-        scoreStart = scoreScript.scoreSum;
-        // Only the height of the most recent block caught by each zone is subtracted.
+        scoreStart = scoreScript.score1;
+        // The summed height of the blocks caught by each zone is subtracted.
         heightDeduction = fallScript[0].shrink2;
         scoreDeduction = fallScript[0].deduct2;
         heightDeduction2 = fallScript[1].shrink2;

@@ -38,8 +38,8 @@ public class FallenShapes : MonoBehaviour
         if(collision.tag == "Block")
         {
             subtraction--;
-            // Overwritten by each block, so it holds only the last block's height.
-            shrink2 = collision.bounds.size.y;
+            // Summed height of the blocks fallen into this zone.
+            shrink2 += collision.bounds.size.y;
             // Running count of blocks fallen into this zone; ScoreManager and DeductionHandler
             // subtract it.
             deduct2++;

@@ -44,8 +44,7 @@ public class MakeNewShape : MonoBehaviour
 
     public float IncreaseHeight()
     {
-        // Cumulative: each call adds one more shape height, so callers summing the return grow
-        // quadratically.
+        // Cumulative: each call adds one more shape height and returns the total so far.
         heightGet = heightGet + finalShape.GetComponent<BoxCollider2D>().bounds.size.y;
         return heightGet;
     }

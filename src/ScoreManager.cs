@@ -41,6 +41,7 @@ public class ScoreManager : MonoBehaviour
     private void Update()
     {
         score1 = scriptPlacer.placeScore;
+        heightSum = scriptPlacer.heightScore;
         scoreDeduct1 = fallScript[0].deduct2;
         scoreDeduct2 = fallScript[1].deduct2;
 

@@ -93,6 +93,7 @@ public class SendScore : MonoBehaviour
             }
         }
         //player pref used to send grade
+        PlayerPrefs.SetString("player_name", playerName);
         PlayerPrefs.SetString("player_grade", grade);
         // Loaded only after the insert finishes; a failure throws before the switch.
         SceneManager.LoadScene("LeaderboardScene");

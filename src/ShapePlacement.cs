@@ -51,7 +51,7 @@ public class ShapePlacement : MonoBehaviour
             // Left clicking spawns the new object and then takes its height and adds to the total
             placeScore += 10;
             heightScore += currentShape.transform.localScale.y;
-            heightTest += shapeScript.IncreaseHeight();
+            heightTest = shapeScript.IncreaseHeight();
             scoreText.text = "Score: " + placeScore.ToString();
             heightText.text = "Height: " + heightTest.ToString();
         }

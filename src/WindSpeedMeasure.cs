@@ -27,16 +27,7 @@ public class WindSpeedMeasure : MonoBehaviour
         areaEffector.forceMagnitude = Random.Range(0f, 10f);
         // Integer range excludes 4, so values 1 or 2 give east and 3 gives west, about two to one.
         directionSwitch = Random.Range(1,4);
-
-    }
-
-    // Update is called once per frame
-    void Update()
-    {
-        windSpeed = areaEffector.forceMagnitude; //getting wind speed from area effector2d
-        
-        // This runs every frame, so it overrides any angle set elsewhere while directionSwitch is
-        // unchanged.
+        // The random start direction is applied once; the direction dropdown may change it later.
         if(directionSwitch <= 2){
             areaEffector.forceAngle = 0f;      //changed wind direct to force angle
             renderSprite.flipX = false;
@@ -45,7 +36,13 @@ public class WindSpeedMeasure : MonoBehaviour
             areaEffector.forceAngle = 180f;      //changed wind direct to force angle
             renderSprite.flipX = true;
         }
+    }
 
+    // Update is called once per frame
+    void Update()
+    {
+        windSpeed = areaEffector.forceMagnitude; //getting wind speed from area effector2d
+        
         windText.text = "Wind: " + windSpeed.ToString();    //milk out values to UI text
         
         // Exact float comparison works because only 0 and 180 are ever assigned here.

@@ -1,0 +1,52 @@
+using System.Linq;
+using UnityEngine;
+using UnityEngine.UI;
+using Xunit;
+
+// Placement scripts that no scene of the example holds, on the few objects they need.
+public class PlacementTests
+{
+    [Fact]
+    public void KeyboardPlacementPreviewsCyclesAndPlacesShapes()
+    {
+        var host = new Host();
+        new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
+        var final = new GameObject("Final") { layer = 8 };
+        final.AddComponent<BoxCollider2D>();
+        Engine.Prefab(final);
+        var shapes = new GameObject[3];
+        for (int i = 0; i < 3; i++)
+        {
+            shapes[i] = new GameObject("Shape" + i);
+            var make = shapes[i].AddComponent<MakeNewShape>();
+            Scenes.Serialize(make, "finalShape", final);
+            Scenes.Serialize(make, "allShapesLayer", (LayerMask)(1 << 8));
+            Engine.Prefab(shapes[i]);
+        }
+        var placer = new GameObject("Placer").AddComponent<ShapePlacement>();
+        Scenes.Serialize(placer, "shapeArray", shapes);
+        placer.scoreText = new GameObject("Score").AddComponent<Text>();
+        placer.heightText = new GameObject("Height").AddComponent<Text>();
+        string Preview() => string.Join(",", Engine.scene.Select(g => g.name).Where(name => name.StartsWith("Shape")));
+
+        host.Events("mouse 2.4 0.6", "key e");
+        Assert.Equal("Shape0(Clone)", Preview());
+        Assert.Equal(new Vector3(2, 1), host.Find("Shape0(Clone)").transform.position);
+        // The wheel cycles both ways and wraps at both ends.
+        foreach (var (scroll, shape) in new[] { (1, "Shape1"), (-1, "Shape0"), (-1, "Shape2"), (1, "Shape0") })
+        {
+            host.Events("scroll " + scroll);
+            Assert.Equal(shape + "(Clone)", Preview());
+        }
+
+        host.Events("down 0", "down 0");
+        Assert.Equal("Score: 20", placer.scoreText.text);
+        Assert.Equal("Height: 2", placer.heightText.text);
+
+        // The final shape is placed on release, but not over a shape already there.
+        host.Events("up 0", "up 0");
+        Assert.Single(Engine.scene, g => g.name == "Final(Clone)");
+        host.Events("down 1");
+        Assert.Equal("", Preview());
+    }
+}
