@@ -21,6 +21,7 @@ public class Host
         Engine.Clear();
         PlayerPrefs.DeleteAll();
         Application.quitRequested = false;
+        SceneManager.sceneToLoad = null;
         Input.mousePosition = new Vector3(0, 0);
     }
 

@@ -49,4 +49,25 @@ public class PlacementTests
         host.Events("down 1");
         Assert.Equal("", Preview());
     }
+
+    [Fact]
+    public void BlockStrengthShowsTheHeightItsRayHitsAndLogsJointImpacts()
+    {
+        new Host();
+        var measure = new GameObject("HeightMeasure") { tag = "HeightMeasure" }.AddComponent<Text>();
+        var below = new GameObject("Below");
+        below.transform.localScale = new Vector3(4, 2);
+        below.AddComponent<BoxCollider2D>();
+        var block = new GameObject("Block");
+        block.transform.position = new Vector3(0.5f, 3);
+        block.AddComponent<BlockStrength>();
+        Engine.Step();
+        Assert.Equal("1", measure.text);
+        Assert.Equal(2f, block.GetComponent<BlockStrength>().height);
+
+        var joint = new GameObject("Joint") { tag = "Joint" };
+        string log = Play.Log(() => block.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = joint, relativeVelocity = new Vector2(3.6f, 0) }));
+        Assert.Equal("4", log.Trim());
+        Assert.Equal("", Play.Log(() => block.SendMessage("OnCollisionEnter2D", new Collision2D { gameObject = below, relativeVelocity = new Vector2(3.6f, 0) })));
+    }
 }

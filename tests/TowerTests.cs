@@ -1,10 +1,99 @@
 using System.Linq;
 using UnityEngine;
+using UnityEngine.EventSystems;
+using UnityEngine.UI;
 using Xunit;
 
 // Jobs of TowerScene, played through the example's host.
 public class TowerTests
 {
+    [Fact]
+    public void DraggingFromThePaletteSpawnsTheCurrentBlockAtTheSnappedPoint()
+    {
+        var host = Play.Scene("TowerScene");
+        string current = host.Get<Image>("Palette").sprite.name, upcoming = host.Get<Image>("NextBlock").sprite.name;
+        host.Events("drag Palette 2.6 -0.4");
+        var block = Engine.scene.Last();
+        Assert.Equal("Block" + current.Last() + "(Clone)", block.name);
+        Assert.Equal((new Vector3(3, 0), Quaternion.identity), (block.transform.position, block.transform.rotation));
+        Assert.Equal(upcoming, host.Get<Image>("Palette").sprite.name);
+        Assert.Equal("Block Count: 1", host.Text("BlockCount"));
+
+        host.Events("key r", "drag Palette 0 2");
+        Assert.Equal(Quaternion.Euler(0, 0, 90), Engine.scene.Last().transform.rotation);
+        // A plain click spawns nothing.
+        int count = Engine.scene.Count;
+        host.Events("down 0", "up 0");
+        Assert.Equal(count, Engine.scene.Count);
+        Assert.Equal("Block Count: 2", host.Text("BlockCount"));
+    }
+
+    [Fact]
+    public void TheBlockMenuTogglesAndItsIconDragsATurnedImage()
+    {
+        var host = Play.Scene("TowerScene");
+        host.Events("click BlockMenuButton ToggleActive");
+        Assert.True(host.Find("BlockMenu").activeSelf);
+
+        host.Events("key r");
+        var pointer = new PointerEventData { position = new Vector2(1, 2) };
+        host.Find("BlockIcon").SendMessage("OnBeginDrag", pointer);
+        var icon = host.Find("icon");
+        Assert.Equal(host.Get<Image>("BlockIcon").sprite, icon.GetComponent<Image>().sprite);
+        Assert.Equal((new Vector3(1, 2), Quaternion.Euler(0, 0, 90)), (icon.transform.position, icon.transform.rotation));
+        host.Find("BlockIcon").SendMessage("OnEndDrag", pointer);
+        Assert.DoesNotContain(icon, Engine.scene);
+
+        host.Events("click BlockMenuButton ToggleActive");
+        Assert.False(host.Find("BlockMenu").activeSelf);
+    }
+
+    [Fact]
+    public void TheCameraWidensAbove8AndAgainAbove14()
+    {
+        var host = Play.Scene("TowerScene");
+        var camera = host.Get<Camera>("Main Camera");
+        var wind = host.Find("WindZone").transform;
+        var impact = host.Find("ImpactZone").transform;
+        var ball = host.Find("WreckingBall").transform;
+        // The camera reads the top block's height two frames after it lands.
+        host.Events("drag Palette 0 8", "frames 2");
+        Assert.Equal(5f, camera.orthographicSize);
+        host.Events("drag Palette 0 14", "frames 2");
+        Assert.Equal((10f, new Vector3(3, 3), new Vector3(-10.3f, 8.51f), new Vector3(87, 104), new Vector3(10.4f, 9.03f), new Vector3(0.152418f, 2.6f)),
+            (camera.orthographicSize, wind.localScale, wind.position, impact.localScale, impact.position, ball.position));
+        // Above 14 the second layout overrides the first.
+        host.Events("drag Palette 0 15", "frames 2");
+        Assert.Equal((15f, new Vector3(4, 4), new Vector3(-15.4f, 10), new Vector3(144, 200), new Vector3(15.4f, 10), new Vector3(0.152418f, 7.2f)),
+            (camera.orthographicSize, wind.localScale, wind.position, impact.localScale, impact.position, ball.position));
+    }
+
+    [Fact]
+    public void TheWreckingBallIsDraggedOnItsChainAndOpensTheNameEntryAfterAHit()
+    {
+        var host = Play.Scene("TowerScene");
+        var ball = host.Find("WreckingBall");
+        var body = ball.GetComponent<Rigidbody2D>();
+        // A release with no press on the ball leaves its body alone.
+        body.isKinematic = true;
+        ball.SendMessage("OnMouseUp");
+        Assert.True(body.isKinematic);
+        body.isKinematic = false;
+
+        host.Events("mouse 5 3", "down 0", "mouse 2 4");
+        Assert.Equal((new Vector3(2, 4), true), (ball.transform.position, body.isKinematic));
+        host.Events("up 0", "mouse 1 1");
+        Assert.Equal((new Vector3(2, 4), false), (ball.transform.position, body.isKinematic));
+        var chain = host.Get<LineRenderer>("ChainAnchor");
+        Assert.Equal((host.Find("ChainAnchor").transform.position, ball.transform.position), (chain.GetPosition(0), chain.GetPosition(1)));
+
+        host.Events("collide WreckingBall Ground 7.5", "frames 298");
+        Assert.Equal(("Speed: 0", "Force: 7.5"), (host.Text("SpeedText"), host.Text("ForceText")));
+        Assert.False(host.Find("NamePanel").activeSelf);
+        host.Events("frames 1");
+        Assert.True(host.Find("NamePanel").activeSelf);
+    }
+
     [Fact]
     public void ScoringCountsBlocksTakesFallenBlocksOffAndStoresTheFinalScore()
     {
