@@ -27,6 +27,8 @@ public class CameraZoom : MonoBehaviour
         // frame.
         string[] tower = heightText.text.Split(char.Parse(","));
         towerHeight = float.Parse(tower[0]);
+        // The ball is moved only on the frame the view widens, so it can still be dragged and swing.
+        float sizeBefore = mainCamera.orthographicSize;
         // Both checks run in order, so above 14 the second block overrides the first and the
         // larger layout wins.
         if(towerHeight > 8)
@@ -40,8 +42,10 @@ public class CameraZoom : MonoBehaviour
             impactZone.transform.localScale = new Vector3(87,104);
             impactZone.transform.position = new Vector3(10.4f,9.03f);
 
-            // Position is reset every frame while the height stays above the threshold.
-            wreckingBall.transform.position = new Vector3(0.152418f,2.6f);
+            if(sizeBefore < 10)
+            {
+                wreckingBall.transform.position = new Vector3(0.152418f,2.6f);
+            }
         }
         if(towerHeight > 14)
         {
@@ -50,7 +54,10 @@ public class CameraZoom : MonoBehaviour
             windZone.transform.localScale = new Vector3(4,4);
             impactZone.transform.position = new Vector3(15.4f,10f);
             impactZone.transform.localScale = new Vector3(144f,200f);
-            wreckingBall.transform.position = new Vector3(0.152418f,7.2f);
+            if(sizeBefore < 15)
+            {
+                wreckingBall.transform.position = new Vector3(0.152418f,7.2f);
+            }
         }
     }
 }

@@ -17,7 +17,7 @@ public class MakeNewShape : MonoBehaviour
         // Counts only shapes made by this instance.
         heightCount = 0;
         //IgnoreLayerCollision = 1 is the layer setting for the placement menu
-        Physics.IgnoreLayerCollision(1,2);
+        Physics2D.IgnoreLayerCollision(1,2);
     }
 
     // Update is called once per frame

@@ -51,6 +51,9 @@ public class ShapePlacement : MonoBehaviour
             // Left clicking spawns the new object and then takes its height and adds to the total
             placeScore += 10;
             heightScore += currentShape.transform.localScale.y;
+            // The selected shape's script adds its height to the running total.
+            shapeScript = shapeArray[currentShapeID].GetComponent<MakeNewShape>();
+            shapeScript.heightGet = heightTest;
             heightTest = shapeScript.IncreaseHeight();
             scoreText.text = "Score: " + placeScore.ToString();
             heightText.text = "Height: " + heightTest.ToString();
@@ -90,7 +93,15 @@ public class ShapePlacement : MonoBehaviour
     //To be set on an external button
     public void PlaceShapes()
     {
-        // Flips the flag only; no preview is created or destroyed here.
+        // Opens and closes the preview as E and right click do.
         placementOn = !placementOn;
+        if(placementOn)
+        {
+            currentShape = Instantiate(shapeArray[currentShapeID]);
+        }
+        else
+        {
+            Destroy(currentShape);
+        }
     }
 }

@@ -11,12 +11,14 @@ public class PlacementTests
     {
         var host = new Host();
         new GameObject("Main Camera") { tag = "MainCamera" }.AddComponent<Camera>();
-        var final = new GameObject("Final") { layer = 8 };
-        final.AddComponent<BoxCollider2D>();
-        Engine.Prefab(final);
         var shapes = new GameObject[3];
         for (int i = 0; i < 3; i++)
         {
+            // Each shape places a final shape of its own height, i + 1.
+            var final = new GameObject("Final" + i) { layer = 8 };
+            final.transform.localScale = new Vector3(1, i + 1);
+            final.AddComponent<BoxCollider2D>();
+            Engine.Prefab(final);
             shapes[i] = new GameObject("Shape" + i);
             var make = shapes[i].AddComponent<MakeNewShape>();
             Scenes.Serialize(make, "finalShape", final);
@@ -39,15 +41,22 @@ public class PlacementTests
             Assert.Equal(shape + "(Clone)", Preview());
         }
 
-        host.Events("down 0", "down 0");
+        // The height total adds the height of the shape selected at each click.
+        host.Events("down 0", "scroll 1", "down 0");
         Assert.Equal("Score: 20", placer.scoreText.text);
-        Assert.Equal("Height: 2", placer.heightText.text);
+        Assert.Equal("Height: 3", placer.heightText.text);
 
         // The final shape is placed on release, but not over a shape already there.
         host.Events("up 0", "up 0");
-        Assert.Single(Engine.scene, g => g.name == "Final(Clone)");
+        Assert.Single(Engine.scene, g => g.name == "Final1(Clone)");
         host.Events("down 1");
         Assert.Equal("", Preview());
+
+        // The external button opens and closes the preview as E and right click do.
+        host.Events("click Placer PlaceShapes", "down 0");
+        Assert.Equal(("Shape0(Clone)", "Height: 4"), (Preview(), placer.heightText.text));
+        host.Events("click Placer PlaceShapes", "key e");
+        Assert.Equal("Shape0(Clone)", Preview());
     }
 
     [Fact]

@@ -62,6 +62,9 @@ public class TowerTests
         host.Events("drag Palette 0 14", "frames 2");
         Assert.Equal((10f, new Vector3(3, 3), new Vector3(-10.3f, 8.51f), new Vector3(87, 104), new Vector3(10.4f, 9.03f), new Vector3(0.152418f, 2.6f)),
             (camera.orthographicSize, wind.localScale, wind.position, impact.localScale, impact.position, ball.position));
+        // The ball is moved once, and is dragged freely after.
+        host.Events("mouse 0.15 2.6", "down 0", "mouse 3 4", "up 0", "frames 2");
+        Assert.Equal(new Vector3(3, 4), ball.position);
         // Above 14 the second layout overrides the first.
         host.Events("drag Palette 0 15", "frames 2");
         Assert.Equal((15f, new Vector3(4, 4), new Vector3(-15.4f, 10), new Vector3(144, 200), new Vector3(15.4f, 10), new Vector3(0.152418f, 7.2f)),

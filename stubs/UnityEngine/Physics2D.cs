@@ -28,6 +28,11 @@ public static class Physics2D
         return best;
     }
 
+    // Collisions are not simulated, so there is nothing to ignore.
+    public static void IgnoreLayerCollision(int layer1, int layer2)
+    {
+    }
+
     // Narrows [near, far] to where the ray lies between low and high on one axis.
     static bool Slab(float start, float step, float low, float high, ref float near, ref float far)
     {
