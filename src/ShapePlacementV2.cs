@@ -11,7 +11,7 @@ public class ShapePlacementV2 : MonoBehaviour, IBeginDragHandler, IDragHandler, 
 {
     public GameObject[] newShape;
     public Sprite[] spriteRange;
-    int shapeRange;
+    int nextShapeID;
     private GameObject testShape;
     private RectTransform draggingPlane;
     public int placeScore = 0;
@@ -26,7 +26,7 @@ public class ShapePlacementV2 : MonoBehaviour, IBeginDragHandler, IDragHandler, 
     public float sizeY;
     public float nextX;
     public float nextY;
-    int flawedCurrent;
+    int currentShapeID;
     public Image baseSprite;
     public Image pointlessImage;
     public bool dragOn;
@@ -40,10 +40,10 @@ public class ShapePlacementV2 : MonoBehaviour, IBeginDragHandler, IDragHandler, 
         baseSprite = GetComponent<Image>();
         // Both indices must stay in 0..4 so they index newShape and spriteRange, which therefore
         // need at least five entries.
-        shapeRange = Random.Range(0, 5);
-        flawedCurrent = Random.Range(0,5);
-        pointlessImage.sprite = spriteRange[shapeRange];
-        baseSprite.sprite = spriteRange[flawedCurrent];
+        nextShapeID = Random.Range(0, 5);
+        currentShapeID = Random.Range(0,5);
+        pointlessImage.sprite = spriteRange[nextShapeID];
+        baseSprite.sprite = spriteRange[currentShapeID];
     }
 
 
@@ -51,48 +51,48 @@ public class ShapePlacementV2 : MonoBehaviour, IBeginDragHandler, IDragHandler, 
     {
         // Scale of the upcoming preview image per shape index; the table must match the one below
         // and the sprite order in spriteRange.
-        if(shapeRange == 0){
+        if(nextShapeID == 0){
             sizeX = 2.5f;
             sizeY = 1f;
         }
-        else if(shapeRange == 1){
+        else if(nextShapeID == 1){
             sizeX = 0.4f;
             sizeY = 1;
         }
-        else if(shapeRange == 2){
+        else if(nextShapeID == 2){
             sizeX = 1;
             sizeY = 1;
         }
-        else if(shapeRange == 3){
+        else if(nextShapeID == 3){
             sizeX = 1;
             sizeY = 1.5f;
         }
 
-        else if(shapeRange == 4){
+        else if(nextShapeID == 4){
             sizeX = 1.5f;
             sizeY = 0.25f;
         }
 
         // Same table for the block placed next, reused by OnBeginDrag so the dragged ghost matches
         // its size.
-        if(flawedCurrent == 0){
+        if(currentShapeID == 0){
             nextX = 2.5f;
             nextY = 1f;
         }
-        else if(flawedCurrent == 1){
+        else if(currentShapeID == 1){
             nextX = 0.4f;
             nextY = 1;
         }
-        else if(flawedCurrent == 2){
+        else if(currentShapeID == 2){
             nextX = 1;
             nextY = 1;
         }
-        else if(flawedCurrent == 3){
+        else if(currentShapeID == 3){
             nextX = 1;
             nextY = 1.5f;
         }
 
-        else if(flawedCurrent == 4){
+        else if(currentShapeID == 4){
             nextX = 1.5f;
             nextY = 0.25f;
         }
@@ -118,18 +118,18 @@ public class ShapePlacementV2 : MonoBehaviour, IBeginDragHandler, IDragHandler, 
 
         // Only a release that follows OnBeginDrag places a block, so plain clicks spawn nothing.
         if(Input.GetMouseButtonUp(0) && dragOn){
-            Instantiate(newShape[flawedCurrent], spawnPos, Quaternion.Euler(0, 0, rotation));// rotation is handled here
+            Instantiate(newShape[currentShapeID], spawnPos, Quaternion.Euler(0, 0, rotation));// rotation is handled here
             placeScore++;
             // heightScore accumulates the prefab heights and heightTotal adds each running sum,
             // e.g. heights 1 then 1.5 give heightScore 2.5 and heightTotal 3.5.
-            heightScore = heightScore + newShape[flawedCurrent].transform.localScale.y;
+            heightScore = heightScore + newShape[currentShapeID].transform.localScale.y;
             heightTotal = heightTotal + heightScore;
             // The upcoming shape becomes current before a new upcoming one is drawn, keeping the
             // preview one step ahead.
-            flawedCurrent = shapeRange;
-            shapeRange = Random.Range(0, 5);
-            baseSprite.sprite = spriteRange[flawedCurrent];
-            pointlessImage.sprite = spriteRange[shapeRange];
+            currentShapeID = nextShapeID;
+            nextShapeID = Random.Range(0, 5);
+            baseSprite.sprite = spriteRange[currentShapeID];
+            pointlessImage.sprite = spriteRange[nextShapeID];
             dragOn = false;
         }
         
@@ -150,7 +150,7 @@ public class ShapePlacementV2 : MonoBehaviour, IBeginDragHandler, IDragHandler, 
         // Last sibling draws the ghost above the other UI elements.
         testShape.transform.SetAsLastSibling();
         var image = testShape.AddComponent<Image>(); // adding image
-        image.sprite = spriteRange[flawedCurrent];
+        image.sprite = spriteRange[currentShapeID];
         image.transform.localScale = new Vector3(nextX, nextY);
         
 
