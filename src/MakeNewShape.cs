@@ -28,9 +28,6 @@ public class MakeNewShape : MonoBehaviour
         transform.position = new Vector2(Mathf.Round(mousePos.x),Mathf.Round(mousePos.y));
         if (Input.GetMouseButtonUp(0))
         {
-            // Converts a world position as if it were screen space, and pos is not used
-            // afterwards.
-            Vector2 pos = Camera.main.ScreenToWorldPoint(transform.position);
             //Changed the target layer for just placed shapes
             RaycastHit2D hit2D = Physics2D.Raycast(mousePos, Vector2.zero, Mathf.Infinity, allShapesLayer);
             // A shape is placed only where no existing shape sits under the cursor.
