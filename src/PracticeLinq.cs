@@ -43,11 +43,9 @@ public class PracticeLinq : MonoBehaviour
               Value = 19
         });
 
-        // The ascending result is never enumerated, so it does no work.
-        var descendingScore = scores.OrderBy(s => s.Value);
         // Logs 25, 20, 19, 18, 15.
-        var score3rd = scores.OrderByDescending(s => s.Value);
-        foreach(Scores s in score3rd)
+        var descendingScore = scores.OrderByDescending(s => s.Value);
+        foreach(Scores s in descendingScore)
         {
             Debug.Log(s.Value.ToString());
         }
