@@ -7,11 +7,11 @@ class HighScore : IComparable<HighScore>
     public string Name { get; set; }
     public string Grade { get; set; }
 
-    public HighScore(string label, int score, string rank)
+    public HighScore(string playerName, int score, string grade)
     {
-        Name = label;
+        Name = playerName;
         Score = score;
-        Grade = rank;
+        Grade = grade;
     }
 
     public int CompareTo(HighScore other)

@@ -20,10 +20,10 @@ public class HighScoreHold : MonoBehaviour
         
     }
 
-    public void SetScore(string label, string score, string rank)
+    public void SetScore(string playerName, string score, string grade)
     {
         scoreText.text = score;
-        positionText.text = label;
-        gradeText.text = rank;
+        positionText.text = playerName;
+        gradeText.text = grade;
     }
 }
