@@ -27,7 +27,7 @@ public class ScoreManager : MonoBehaviour
     // Start is called before the first frame update
     void Start()
     {
-        // Must be assigned in the inspector; the type is resolved elsewhere in the project.
+        // holdImage must be assigned in the inspector.
         scriptPlacer = holdImage.GetComponent<ShapePlacementV2>();
         // Three zones are read here, so both arrays need at least three entries, though only two
         // are subtracted.
